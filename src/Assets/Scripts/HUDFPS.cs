@@ -44,7 +44,7 @@ public class HUDFPS : MonoBehaviour
 
             fpsFormat = string.Format("{0:F2} FPS", fps);
 
-            fpsText.text = string.Empty;
+            fpsText.text = fpsFormat;
 
             if (fps < 10f)
                 fpsText.color = Color.red;
