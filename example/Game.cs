@@ -33,7 +33,11 @@ public static class Game
         GamePlay gamePlay = (GamePlay)UnityEngine.Object.FindObjectOfType(typeof(GamePlay));
         GameObject car = gamePlay ? gamePlay.PlayerVehicle : null;
         if (name == "esc")
+        {
+            // the key's frame: a scene it loads starts in the next one
             Engine.Press(KeyCode.Escape);
+            Engine.Run(0);
+        }
         else if (name == "wait")
             Engine.Run(number);
         else if (new string[] { "park", "crash", "checkpoint", "trolly" }.Contains(name) && !car)
