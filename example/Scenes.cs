@@ -23,7 +23,7 @@ public static class Scenes
         menu.AddComponent<AudioSource>();
         Transform canvas = Canvas();
         Label("ScoreText", canvas);
-        click.soudnBttn = Picture("soudnBttn", canvas, null);
+        click.soudnBttn = Make("soudnBttn", canvas).AddComponent<Image>();
         click.soundBttnTexture = new Sprite[] { Art("sound_on"), Art("sound_off") };
         click.warning_panel = Make("warning_panel", canvas);
         click.warning_panel.SetActive(false);
@@ -146,7 +146,7 @@ public static class Scenes
     static Image Picture(string name, Transform parent, string sprite)
     {
         Image image = Make(name, parent).AddComponent<Image>();
-        image.sprite = sprite == null ? null : Art(sprite);
+        image.sprite = Art(sprite);
         return image;
     }
 
