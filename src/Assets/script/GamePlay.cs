@@ -40,7 +40,7 @@ public class GamePlay : MonoBehaviour {
     private bool sceneLoaded;
     private int totalParking;
     private int totalParked;
-    private int levelname;
+    private int unlockedLevel;
     private int life;
     private int lastUi;
     private int totalCoin;
@@ -54,7 +54,7 @@ public class GamePlay : MonoBehaviour {
     public  Vector3 newPostion;
     [HideInInspector]
     public Vector3 newRotaion;
-    private bool newValue;
+    private bool isNewValue;
     private bool playerPlaced;
     private soundControll soundhandler;
     public GameObject _EnemyPosition;
@@ -71,12 +71,12 @@ public class GamePlay : MonoBehaviour {
      int[] playerPostion = {0,21,3,8,9,4,1,14,13,16,17,8,15,11,15,16,17,13,12,1};
 
     private void Start() {
-	Ad = (AD) GetComponent(typeof(AD));
+	Ad = GetComponent<AD>();
 	GameStart = false;
 	Time.timeScale = 1;
 	sceneLoaded = false;
         levelDone = 0;
-        StartCoroutine(Initializ());
+        StartCoroutine(Initialize());
 	Screen.sleepTimeout=-1;
 	soundhandler = transform.GetComponent<soundControll>();
 	soundhandler.sound_();
@@ -114,7 +114,7 @@ public class GamePlay : MonoBehaviour {
 		
     }
 
-    private IEnumerator Initializ() {
+    private IEnumerator Initialize() {
 
 	
 	trollyData = GetComponent<TrollyManagement>();
@@ -131,13 +131,13 @@ public class GamePlay : MonoBehaviour {
 	
     yield return new WaitForSeconds(0.5f);
 	UI[6].gameObject.transform.GetChild(0).GetComponent<Text>().text=" Set";
-	 var carControll = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
-                        var player_controller = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
-                        var player_controller1 = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
-	carControll.enabled=true;
-	player_controller.enabled=true;
-		Debug.Log(player_controller1);
-	player_controller1.enabled=true;
+	 var carController = PlayerVehicle.GetComponent("CarController") as MonoBehaviour;
+                        var carAudio = PlayerVehicle.GetComponent("CarAudio") as MonoBehaviour;
+                        var carUserControl = PlayerVehicle.GetComponent("CarUserControl") as MonoBehaviour;
+	carController.enabled=true;
+	carAudio.enabled=true;
+		Debug.Log(carUserControl);
+	carUserControl.enabled=true;
 	 transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
                 transform.GetComponent<AudioSource>().enabled = true;
 		yield return new WaitForSeconds(0.48f);
@@ -179,14 +179,14 @@ public class GamePlay : MonoBehaviour {
     }
 
     public void tutorial() {
-	int conntrol = PlayerPrefs.GetInt("Controller");
+	int control = PlayerPrefs.GetInt("Controller");
 	if(currentlevel > 1)
 	    return;
-	if(conntrol == 0) {
+	if(control == 0) {
 	    tut[1].SetActive(true);
 	    tut[0].SetActive(false);
 		tut[2].SetActive(false);
-	} else if(conntrol == 1) {
+	} else if(control == 1) {
 	    tut[1].SetActive(false);
 	    tut[0].SetActive(true);
 		tut[2].SetActive(false);
@@ -232,17 +232,17 @@ public class GamePlay : MonoBehaviour {
 	CarNumber = PlayerPrefs.GetInt("car");
 	
 	if(CarNumber==1 ) {
-	levelname=PlayerPrefs.GetInt("Car1Level") +1;
+	unlockedLevel=PlayerPrefs.GetInt("Car1Level") +1;
       } else if (CarNumber == 2){
-	levelname=PlayerPrefs.GetInt("Car2Level") +1;
-	Debug.Log(levelname+" levelname");
+	unlockedLevel=PlayerPrefs.GetInt("Car2Level") +1;
+	Debug.Log(unlockedLevel+" unlockedLevel");
       }
       else if (CarNumber == 3){
-	levelname=PlayerPrefs.GetInt("Car3Level") +1;
-		Debug.Log(levelname+" levelname");
+	unlockedLevel=PlayerPrefs.GetInt("Car3Level") +1;
+		Debug.Log(unlockedLevel+" unlockedLevel");
       }
       else {
-	 levelname=PlayerPrefs.GetInt("LevelCompleted") +1;
+	 unlockedLevel=PlayerPrefs.GetInt("LevelCompleted") +1;
       }
         currentlevel = PlayerPrefs.GetInt("CurrentLevel");
 	Debug.Log(currentlevel+" currentlevel");
@@ -284,18 +284,18 @@ public class GamePlay : MonoBehaviour {
     private void _RandomNumber() {
 	randomNumber = Random.Range(0, _EnemyPosition.transform.childCount);
 	oldValue=new int[newvalue.Length];
-	newValue = true;
+	isNewValue = true;
 	
 	for (int i = 0; i < newvalue.Length; i++)
 	{
 	    oldValue[i]=newvalue[i];
 	    if(randomNumber==newvalue[i] || randomNumber>playerPostion[currentlevel-1] )
 	    {
-		newValue=false;
+		isNewValue=false;
 	    }
 	}
 	
-	if(newValue) {
+	if(isNewValue) {
 	  
 	     newvalue[nextValue] = randomNumber;
 		 nextValue++;
@@ -385,12 +385,12 @@ public class GamePlay : MonoBehaviour {
 
 	}
 	
-    public IEnumerator collisioneffect(float _life) {
+    public IEnumerator collisioneffect(float impact) {
 		
 		if(life>0){
-			life=life-(int)_life*4;
+			life=life-(int)impact*4;
 		}
-		Debug.Log(_life);
+		Debug.Log(impact);
 		if(life<0)
 		life=0;
 		updateStatus();
@@ -551,7 +551,7 @@ public class GamePlay : MonoBehaviour {
 	Application.LoadLevel("MainMenu");
     }
 
-    public void LeveComplete() {
+    public void LevelComplete() {
 	if(ParkingAreaLeft!=0)
 	   return;
 	   if(!GameStart)
@@ -559,7 +559,7 @@ public class GamePlay : MonoBehaviour {
 	GameStart = false;
 	PlayerVehicle.GetComponent<Rigidbody>().drag=5;
 	camera.SetActive(false);
-	if(levelname==currentlevel && currentlevel<20) {
+	if(unlockedLevel==currentlevel && currentlevel<20) {
 	if(CarNumber == 1) {
 	    int x = PlayerPrefs.GetInt("Car1Level");
 	    PlayerPrefs.SetInt("Car1Level", x + 1);

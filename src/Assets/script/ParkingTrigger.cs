@@ -12,9 +12,9 @@ public class ParkingTrigger : MonoBehaviour
         if (collider.gameObject == PlayerCar)
         {
             gameObject.SetActive(false);
-            GamePlay player_State = (GamePlay) FindObjectOfType(typeof(GamePlay));
-            player_State.enemyDown();
-            player_State.LeveComplete();
+            GamePlay gamePlay = (GamePlay) FindObjectOfType(typeof(GamePlay));
+            gamePlay.enemyDown();
+            gamePlay.LevelComplete();
         }
     }
 }
