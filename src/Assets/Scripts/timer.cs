@@ -13,7 +13,7 @@ public class timer : MonoBehaviour
     public float _timer;
     public static float timeLeft;
     public static float currentLevel;
-	private GamePlay timeupfunction;
+	private GamePlay gamePlay;
     Text Timer;
     public bool startime=true;
     void Start()
@@ -22,7 +22,7 @@ public class timer : MonoBehaviour
         min = 0;
         hou = 0;
         startime = true;
-		timeupfunction=(GamePlay) FindObjectOfType(typeof(GamePlay));
+		gamePlay=(GamePlay) FindObjectOfType(typeof(GamePlay));
         Timer = gameObject.GetComponent<Text>();
     }
 
@@ -31,7 +31,7 @@ public class timer : MonoBehaviour
     {
         if (GamePlay.GameStart)
         {
-			if (timeupfunction.timeType == GamePlay.TimeType.timeDecrease)
+			if (gamePlay.timeType == GamePlay.TimeType.timeDecrease)
             {
                 timeLeft -= Time.deltaTime;
             }
@@ -40,7 +40,7 @@ public class timer : MonoBehaviour
                 timeLeft += Time.deltaTime;
             }
             if(timeLeft<=0){
-				timeupfunction.getMoreTimePanel();
+				gamePlay.getMoreTimePanel();
             }
         }
 

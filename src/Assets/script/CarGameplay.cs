@@ -4,13 +4,13 @@ using UnityEngine.UI;
 
 public class CarGameplay : MonoBehaviour {
 
-	private  GamePlay player_State;
+	private  GamePlay gamePlay;
 	private bool gamestart;
 	
 	private void Start () {
 		
 		gamestart=false;
-		player_State = (GamePlay) FindObjectOfType(typeof(GamePlay));
+		gamePlay = (GamePlay) FindObjectOfType(typeof(GamePlay));
 		StartCoroutine(Enemy());
 		
 	}
@@ -21,9 +21,9 @@ public class CarGameplay : MonoBehaviour {
 		if(collider.gameObject.tag=="lastPosition" && gamestart){
 			
 			Debug.Log(collider.gameObject.tag);
-		player_State.lastPostionObject=collider.gameObject;
-		player_State.newPostion=transform.position;
-		player_State.newRotaion=transform.eulerAngles;
+		gamePlay.lastPostionObject=collider.gameObject;
+		gamePlay.newPostion=transform.position;
+		gamePlay.newRotaion=transform.eulerAngles;
 		}
 			}
 	
@@ -36,7 +36,7 @@ public class CarGameplay : MonoBehaviour {
 		if(GamePlay.GameStart){
 			if(collision.relativeVelocity.magnitude>0.1f && collision.gameObject.tag!="jumper" && collision.gameObject.tag!="bus" && collision.gameObject.tag!="road")
 			{
-			StartCoroutine(player_State.collisioneffect(collision.relativeVelocity.magnitude));
+			StartCoroutine(gamePlay.collisioneffect(collision.relativeVelocity.magnitude));
 
 			Debug.Log(collision.gameObject.name);
 		Handheld.Vibrate();

@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 public class JointTrolly : MonoBehaviour {
   
-	 private GamePlay player_State;
+	 private GamePlay gamePlay;
 	
 	void Start () {
 	}
@@ -14,7 +14,7 @@ public class JointTrolly : MonoBehaviour {
 	
 	private void OnTriggerEnter (Collider collider) {
 			if(collider.gameObject.tag=="trolly"){
-		player_State = (GamePlay) FindObjectOfType(typeof(GamePlay));
+		gamePlay = (GamePlay) FindObjectOfType(typeof(GamePlay));
 		collider.gameObject.SetActive(false);
 		transform.gameObject.SetActive(false);
 			}
