@@ -40,7 +40,7 @@ public class CarSelection : MonoBehaviour
     public void Start()
     {
         totalCoins = PlayerPrefs.GetInt("Coin");
-        saveGameData();
+        loadGameData();
         TotalCoin.text = totalCoins + string.Empty;
         carNumber = 1;
         checkLockIcon();
@@ -56,14 +56,11 @@ public class CarSelection : MonoBehaviour
             Application.LoadLevel("MainMenu");
         }
     }
-    void saveGameData()
+    void loadGameData()
     {
-        int value = PlayerPrefs.GetInt("car1");
-        int value1 = PlayerPrefs.GetInt("car2");
-        int value2 = PlayerPrefs.GetInt("car3");
-        iconOnOff[1] = value;
-        iconOnOff[2] = value1;
-        iconOnOff[3] = value2;
+        iconOnOff[1] = PlayerPrefs.GetInt("car1");
+        iconOnOff[2] = PlayerPrefs.GetInt("car2");
+        iconOnOff[3] = PlayerPrefs.GetInt("car3");
     }
     void changeStat()
     {
@@ -189,19 +186,19 @@ public class CarSelection : MonoBehaviour
         }
         gameObject.SetActive(false);
         storePanel.SetActive(false);
-        saveGameData();
+        loadGameData();
         if (iconOnOff[carNumber] == 1)
         {
             lockIcon[0].enabled = false;
             buy.interactable=false;
-            BuyText[0].transform.parent.transform.gameObject.SetActive(false);
-            CostText[0].transform.parent.transform.gameObject.SetActive(false);
+            BuyText[0].transform.parent.gameObject.SetActive(false);
+            CostText[0].transform.parent.gameObject.SetActive(false);
         }
         else
         {
             if (carNumber == 2)
             {
-                CostText[0].transform.parent.transform.gameObject.SetActive(true);
+                CostText[0].transform.parent.gameObject.SetActive(true);
             }
 
             CostText[0].GetComponent<Text>().text = price[carNumber] + string.Empty;
@@ -209,7 +206,7 @@ public class CarSelection : MonoBehaviour
             buy.interactable = true;
             buy.image.enabled = true;
             Debug.Log(buy.image.enabled);
-            BuyText[0].transform.parent.transform.gameObject.SetActive(true);
+            BuyText[0].transform.parent.gameObject.SetActive(true);
         }
 
     }
