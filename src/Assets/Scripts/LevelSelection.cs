@@ -14,18 +14,18 @@ public class LevelSelection : MonoBehaviour
     public float minSwipeDistY;
     public float minSwipeDistX;
     private Vector2 startPos;
-    private int player_name;
+    private int carNumber;
     void Start()
     {
         LevelNumber = 0;
-        player_name = PlayerPrefs.GetInt("car");
+        carNumber = PlayerPrefs.GetInt("car");
         int extraCount = 0;
         for (int i = 1; i < btnContainer.transform.childCount; i++)
         {
             btnContainer.gameObject.transform.GetChild(i).GetComponent<Button>().interactable = false;
 
         }
-        if (player_name == 1)
+        if (carNumber == 1)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car1Level"); i++)
             {
@@ -33,7 +33,7 @@ public class LevelSelection : MonoBehaviour
 
             }
         }
-        else if (player_name == 2)
+        else if (carNumber == 2)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car2Level"); i++)
             {
@@ -41,7 +41,7 @@ public class LevelSelection : MonoBehaviour
 
             }
         }
-        else if (player_name == 3)
+        else if (carNumber == 3)
         {
             for (int i = 0; i <= PlayerPrefs.GetInt("Car3Level"); i++)
             {
