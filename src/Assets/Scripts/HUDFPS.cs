@@ -20,7 +20,7 @@ public class HUDFPS : MonoBehaviour
     {
         fpsText = gameObject.GetComponent<Text>();
 
-        if (!(Object)gameObject.GetComponent<Text>())
+        if (!gameObject.GetComponent<Text>())
         {
             Debug.Log("UtilityFramesPerSecond needs a GUIText component!");
             enabled = false;
@@ -39,12 +39,8 @@ public class HUDFPS : MonoBehaviour
         // Interval ended - update FPS GUI text.
         if (timeleft <= 0.0)
         {
-            float fps = (float)accum / (float)frames;
-            string fpsFormat;
-
-            fpsFormat = string.Format("{0:F2} FPS", fps);
-
-            fpsText.text = fpsFormat;
+            float fps = accum / frames;
+            fpsText.text = string.Format("{0:F2} FPS", fps);
 
             if (fps < 10f)
                 fpsText.color = Color.red;
