@@ -37,7 +37,7 @@ public class MainMenuBttn_Click : MonoBehaviour
 		Debug.Log(PlayerPrefs.GetFloat("VolumeLevel"));
 		transform.GetComponent<AudioSource>().volume = PlayerPrefs.GetFloat("VolumeLevel");
 		transform.GetComponent<AudioSource>().enabled = true;
-		TotalScore = PlayerPrefs.GetInt("TotalScore");;
+		TotalScore = PlayerPrefs.GetInt("TotalScore");
 
 		Text s = GameObject.Find("ScoreText").GetComponent<Text>();
 
