@@ -36,7 +36,7 @@ public class GamePlay : MonoBehaviour {
     private Text fps;
     private Text parking_txt;
     private Text Coin_txt;
-    private Text Distance_Text;
+    private Text Level_Text;
     private bool sceneLoaded;
     private int totalParking;
     private int totalParked;
@@ -174,7 +174,7 @@ public class GamePlay : MonoBehaviour {
 	
 	PText.text = "Life : " + life;
 	parking_txt.text="P : "+ParkingAreaLeft;
-	Distance_Text.text = "Level : " + currentlevel;
+	Level_Text.text = "Level : " + currentlevel;
 	healthSlider.GetComponent<Slider>().value=life;
     }
 
@@ -325,9 +325,9 @@ public class GamePlay : MonoBehaviour {
 
 	parking_txt = GameObject.Find("parking_txt").GetComponent<Text>();
 	Coin_txt = GameObject.Find("coin_txt").GetComponent<Text>();
-	Distance_Text = GameObject.Find("Distance_mesh").GetComponent<Text>();
-	Distance_Text.resizeTextForBestFit = true;
-	Distance_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
+	Level_Text = GameObject.Find("Distance_mesh").GetComponent<Text>();
+	Level_Text.resizeTextForBestFit = true;
+	Level_Text.horizontalOverflow = HorizontalWrapMode.Overflow;
 	
 	updateStatus();
     }
